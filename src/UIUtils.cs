@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace SavePasswordPDFCS
@@ -114,17 +115,31 @@ namespace SavePasswordPDFCS
                 app = Activator.CreateInstance(type);
                 if (app != null)
                 {
-                    dynamic nameColl = app.PDFPresetsList;
-                    if (nameColl != null)
+                    dynamic nameColl = null;
+                    try
                     {
-                        foreach (dynamic item in nameColl)
+                        nameColl = app.PDFPresetsList;
+                        if (nameColl != null)
                         {
-                            nameList.Add(item.ToString());
+                            foreach (dynamic item in nameColl)
+                            {
+                                nameList.Add(item.ToString());
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        // The COM references are released at once, even when reading the list throws,
+                        // so the design application is not held until garbage collection.
+                        if (nameColl != null && Marshal.IsComObject(nameColl))
+                        {
+                            Marshal.ReleaseComObject(nameColl);
                         }
                         nameColl = null;
-                    }
 
-                    app = null;
+                        Marshal.ReleaseComObject(app);
+                        app = null;
+                    }
                 }
                 type = null;
             }
