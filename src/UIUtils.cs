@@ -70,12 +70,12 @@ namespace SavePasswordPDFCS
         public static string GetImageFolder()
         {
             string appFolder = GetAppFolder();
-            string dataFolder = Path.Combine(appFolder, AppImageFolder);
-            if (!Directory.Exists(dataFolder))
+            string imageFolder = Path.Combine(appFolder, AppImageFolder);
+            if (!Directory.Exists(imageFolder))
             {
-                Directory.CreateDirectory(dataFolder);
+                Directory.CreateDirectory(imageFolder);
             }
-            return dataFolder;
+            return imageFolder;
         }
 
         public static DialogResult ShowMsg(string msg, MessageBoxIcon icon)
